@@ -1,0 +1,7 @@
+using Volo.Abp.DependencyInjection;
+
+namespace Ralronia.Abp.NotificationCenter;
+
+public class RalroniaNotificationsClientProxy : ITransientDependency
+{
+}

@@ -1,0 +1,9 @@
+using System;
+using System.Threading.Tasks;
+
+namespace Ralronia.Abp.Notifications;
+
+public interface INotificationContentProvider
+{
+    Task<(string, NotificationData)> GetContentAsync(string notificationName, NotificationHandlerType handlerType, NotificationData data, Guid[] userIds);
+}

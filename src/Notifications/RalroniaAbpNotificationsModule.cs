@@ -1,0 +1,7 @@
+using Volo.Abp.Modularity;
+
+namespace Ralronia.Abp.Notifications;
+
+public class RalroniaAbpNotificationsModule : AbpModule
+{
+}
